@@ -27,9 +27,9 @@ namespace ConsoleApplication1
             }
 
             string after = "android {\n\tcompileSdkVersion 26\n\tbuildToolsVersion \"26.0.0\"\n    minSdkVersion 15\n}\n";
-            Assert.Equal(after + Environment.NewLine, File.ReadAllText(path));
-            Assert.False(File.Exists(Path.Combine(dir, "build-new.gradle")));
             string nl = Environment.NewLine;
+            Assert.Equal(after + nl, File.ReadAllText(path));
+            Assert.False(File.Exists(Path.Combine(dir, "build-new.gradle")));
             Assert.Equal("Current Gradle Build File" + nl + before.Replace("\r\n", nl)
                 + "Modified Gradle Build File" + nl + after.Replace("\n", nl) + nl, console.ToString());
             Directory.Delete(dir, true);
